@@ -51,7 +51,7 @@ public class ApplyLotion : MonoBehaviour
                 // 400 × 0.0025 = 1, a full bar.
                 progressBar.GetComponent<UIProgressBar>().value += 0.0025f;
 
-                if (other.gameObject.GetComponent<UITexture>().alpha > 1f)
+                if (other.gameObject.GetComponent<UITexture>().alpha > 0.999f)
                 {
                     Singleton<SoundManager>.Instance.StopInGameLoop();
                     isLotionCompleted = true;

@@ -103,8 +103,7 @@ public class ApplyWashingMAterial : MonoBehaviour {
 			WaterDropsTexture.gameObject.GetComponent<UITexture>().alpha += 0.005f;
 			
 			
-			// UITexture alpha is clamped to 1, so this check against 1 is never true.
-			if( WaterDropsTexture.gameObject.GetComponent<UITexture>().alpha > 1 ){
+			if( WaterDropsTexture.gameObject.GetComponent<UITexture>().alpha > 0.999f ){
 				progressBar.SetActive(false);
 				Singleton<GameManager>.Instance.washingTableSequence = 2;
 				SendMessageUpwards("EnableNextItem");

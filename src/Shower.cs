@@ -55,7 +55,7 @@ public class Shower : MonoBehaviour {
 	
 	void OnTriggerStay(Collider other){
 		
-		// showering is only read here; moving to pass 1 depends on it being set to 1 elsewhere.
+		// showering is set to 1 when the first rinse finishes, so the next rinse is the second.
 		if(Singleton<GameManager>.Instance.showering == 0){
 			
 			if(other.gameObject.tag == "waterDrops" && pressedChecker == true){
@@ -118,6 +118,7 @@ public class Shower : MonoBehaviour {
 					
 					showerParticles.emit = false;
 					
+					Singleton<GameManager>.Instance.showering = 1;
 					this.transform.parent.gameObject.SetActive(false);
 					
 					
