@@ -177,7 +177,7 @@ public static class Host
     {
         if (target == null)
             return;
-        Console.WriteLine(target.name + (target.activeSelf ? " (active" : " (inactive") + (target.activeInHierarchy ? ")" : ", hidden by a parent)") + " tag " + target.tag);
+        Console.WriteLine(target.name + (!target.activeSelf ? " (inactive)" : target.activeInHierarchy ? " (active)" : " (active, under an inactive parent)") + " tag " + target.tag);
         foreach (Component component in target.GetComponents<Component>())
         {
             List<string> state = new List<string>();
@@ -193,7 +193,7 @@ public static class Host
         }
         List<string> children = new List<string>();
         foreach (Transform child in Children(target.transform))
-            children.Add(child.gameObject.name);
+            children.Add(child.gameObject.name + (child.gameObject.activeSelf ? "" : " (inactive)"));
         Console.WriteLine("  children: " + string.Join(", ", children));
     }
 

@@ -1,4 +1,5 @@
-using System.Collections.Generic;
+using System;
+using System.IO;
 using ChartboostSDK;
 using UnityEngine;
 using Xunit;
@@ -6,7 +7,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts from the example's scene, freshly loaded, and plays it as the host does.
+/// Each test starts from the example's scene, freshly loaded, and plays it with the host's
+/// commands, as a player would.
 /// </summary>
 public abstract class GameTest
 {
@@ -23,6 +25,30 @@ public abstract class GameTest
             Host.Run(command);
     }
 
+    /// <summary>
+    /// Runs the commands and gives what the game and the host printed.
+    /// </summary>
+    protected static string Output(params string[] commands)
+    {
+        TextWriter console = Console.Out;
+        StringWriter output = new StringWriter();
+        Console.SetOut(output);
+        try
+        {
+            Run(commands);
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return output.ToString();
+    }
+
+    protected static void Push(string state)
+    {
+        Run("click GameNavigationController GameNavigationController PushPanel " + state);
+    }
+
     protected static GameObject Find(string path)
     {
         return Host.Find(path);
@@ -31,5 +57,17 @@ public abstract class GameTest
     protected static T Get<T>(string path)
     {
         return Host.Find(path).GetComponent<T>();
+    }
+
+    protected static string TextureOf(string path)
+    {
+        Texture texture = Get<UITexture>(path).mainTexture;
+        return texture ? texture.name : null;
+    }
+
+    protected static bool Active(string path)
+    {
+        GameObject found = Host.Find(path);
+        return found != null && found.activeInHierarchy;
     }
 }
