@@ -65,6 +65,14 @@ public abstract class GameTest
         return texture ? texture.name : null;
     }
 
+    /// <summary>
+    /// Whether a grid item shows its lock (child 0), whether or not the grid is open.
+    /// </summary>
+    protected static bool Locked(string item)
+    {
+        return Find(item + "/Lock").activeSelf;
+    }
+
     protected static bool Active(string path)
     {
         GameObject found = Host.Find(path);
