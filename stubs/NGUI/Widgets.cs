@@ -12,10 +12,10 @@ public class UIRect : MonoBehaviour
     {
         get
         {
-            for (Transform t = transform.parent; t != null; t = t.parent)
-                if (t.GetComponent<UIRect>() != null)
-                    return t.GetComponent<UIRect>();
-            return null;
+            UIRect rect = null;
+            for (Transform t = transform.parent; t != null && rect == null; t = t.parent)
+                rect = t.GetComponent<UIRect>();
+            return rect;
         }
     }
 }

@@ -2,7 +2,6 @@
 // the scripts' Awake, Start, Update, invoked methods and messages, copies and destroys objects.
 // RunFrame and Clear are the host's calls; there is no rendering, physics or input here.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
