@@ -23,6 +23,23 @@ public static class Host
         string[] words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0 || words[0].StartsWith("#"))
             return;
+        try
+        {
+            Command(words);
+        }
+        catch (IndexOutOfRangeException)
+        {
+            Console.WriteLine("error: " + words[0] + " needs " + (words[0] == "wait" ? "SECONDS" : "a PATH"));
+        }
+        catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException)
+        {
+            Console.WriteLine("error: " + e.Message);
+        }
+        Engine.RunFrame();
+    }
+
+    static void Command(string[] words)
+    {
         switch (words[0])
         {
             case "press":
@@ -51,7 +68,6 @@ public static class Host
                 Console.WriteLine("error: unknown command " + words[0]);
                 break;
         }
-        Engine.RunFrame();
     }
 
     /// <summary>
@@ -143,19 +159,25 @@ public static class Host
     }
 
     /// <summary>
-    /// One contact of two colliders, lasting the steps while both stay active and enabled: both
-    /// objects get OnTriggerEnter once, then OnTriggerStay at each step, a frame apart.
+    /// One contact of two colliders, lasting the steps while both stay active and enabled and the
+    /// game isn't paused: both objects get OnTriggerEnter once, then OnTriggerStay at each step, a
+    /// frame apart. As in the engine, no physics step runs while Time.timeScale is 0.
     /// </summary>
     static void Touch(GameObject first, GameObject second, int steps)
     {
         if (first == null || second == null)
             return;
+        if (Time.timeScale == 0)
+        {
+            Console.WriteLine("the game is paused: no physics step runs, so " + first.name + " and " + second.name + " don't touch");
+            return;
+        }
         if (!InContact(first, second))
         {
             Console.WriteLine(first.name + " and " + second.name + " can't touch: each must be active with an enabled collider");
             return;
         }
-        for (int step = 0; step <= steps && InContact(first, second); step++)
+        for (int step = 0; step <= steps && Time.timeScale > 0 && InContact(first, second); step++)
         {
             string message = step == 0 ? "OnTriggerEnter" : "OnTriggerStay";
             first.SendMessage(message, second.GetComponent<Collider>());

@@ -16,7 +16,8 @@ public class HandWashTests : GameTest
     [Fact]
     public void SoapShowerTowelAndCreamEachFillTheBarThenNextOpensTheDecorationScreen()
     {
-        Run("click MainMenu/PlayButton GameNavigationController PushPanel HandWashPanel");
+        Run("click MainMenu/PlayButton GameNavigationController PushPanel SelectionScene",
+            "click SelectionScene/HandSpaButton GameNavigationController PushPanel HandWashPanel");
         Step(0, "Soap", "Foam", 200);
         Assert.Equal(1, GameManager.Instance.washingTableSequence);
         Assert.Equal(1, Get<UIProgressBar>(Wash + "/ProgressBar").value, 0.01);

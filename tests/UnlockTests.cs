@@ -103,15 +103,22 @@ public class UnlockTests : GameTest
     }
 
     [Fact]
-    public void APausedGameHoldsTheCongratulationsUntilItResumes()
+    public void APausedGameHoldsTheCongratulationsAndContactsUntilItResumes()
     {
+        string soap = "HandWashPanel/Tools/Soap/Tool", contact = "touch " + soap + " HandWashPanel/Hand/Foam 200";
         InAppPurchases.Instance.itemToUnlockTexture = new Texture2D(64, 64);
+        Push("HandWashPanel");
+        Run("click HandWashPanel/Table/Soap/Button HandWashPanel TableItemListner 0", "press " + soap);
         Push("CongratzPopUp");
-        Run("click GameManager GameManager PauseGame", "wait 10");
+        Run("click GameManager GameManager PauseGame", "wait 10", contact);
         Assert.True(GameManager.Instance.isPaused);
         Assert.False(Get<TweenAlpha>("CongratzPopUp").enabled);
+        Assert.Equal(0, Get<UITexture>("HandWashPanel/Hand/Foam").alpha);
+        Assert.Equal(0, GameManager.Instance.washingTableSequence);
         Run("click GameManager GameManager UnPauseGame", "wait 6");
         Assert.Null(Find("CongratzPopUp"));
+        Run(contact);
+        Assert.Equal(1, GameManager.Instance.washingTableSequence);
     }
 
     [Fact]
