@@ -86,6 +86,7 @@ public class ApplyLotion : MonoBehaviour
                 // this call.
                 transform.parent.gameObject.SetActive(false);
                 isLotionCompleted = false;
+                isagainCompleted = false;
                 Vector3 previousPosition = transform.position;
                 previousPosition.x = 0.48f;
                 transform.position = previousPosition;

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// One instance sits on each stone; every instance also runs Update against the shared bar and
-/// counter.
+/// One instance sits on each stone; every instance also runs Update against the shared counter,
+/// and stone1's alone fills the shared bar.
 /// </summary>
 public class PressureStones : MonoBehaviour {
 
@@ -24,8 +24,8 @@ public class PressureStones : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// The bar only starts filling once all five stones are placed (counter above 4).
-		if(Singleton<GameManager>.Instance.stonesCounter > 4){
+		// The bar only starts filling once all five stones are placed (counter above 4), by one stone.
+		if(Singleton<GameManager>.Instance.stonesCounter > 4 && this.tag == "stone1"){
 			
 			timeBar.SetActive(true);
 			// At 0.0007 per frame the bar needs about 1429 frames, roughly 24 seconds at 60 fps.

@@ -149,6 +149,8 @@ public class SpaTests : GameTest
         Assert.False(Get<UIDragObject>(Massage + "/Stones/Stone3").enabled);
         Assert.True(Active(Massage + "/Bar"));
         Assert.False(Active(Spa + "/Tattoo/MassageGrid"));
+        Run("wait 20");
+        Assert.False(Active(Spa + "/Tattoo/MassageGrid"));
         Run("wait 5");
         Assert.True(Active(Spa + "/Tattoo/MassageGrid"));
         Assert.False(Active(Massage + "/Stones"));
