@@ -29,7 +29,7 @@ public class HandDecorationPanel : BasePanel
     /// Index of the open category tab (0 nails, 2 rings, 3 backgrounds); OnItemClicked branches on
     /// it, so it must be set by TableItemListner before any item click.
     /// </summary>
-    private int i;
+    private int selectedTab;
     /// <summary>
     /// Ring chosen in OnItemClicked, held until the player taps a finger in FingerListner.
     /// </summary>
@@ -141,12 +141,12 @@ public class HandDecorationPanel : BasePanel
     {
         SoundManager.Instance.PlayButton2Sound();
         itemsToTurnOff[1].SetActive(true);
-        i = int.Parse(name);
-        SubScrollViews[i].SetActive(true);
+        selectedTab = int.Parse(name);
+        SubScrollViews[selectedTab].SetActive(true);
             // Only indices 0 to 3 are handled, so SubScrollViews needs at least four entries.
             for(int j=0; j<4; j++)
             {
-                if (j != i  && j != 1)
+                if (j != selectedTab  && j != 1)
                 {
                     SubScrollViews[j].SetActive(false);
                    
@@ -157,7 +157,7 @@ public class HandDecorationPanel : BasePanel
     public void OnItemClicked(string itemName, string parentName)
     {
         SoundManager.Instance.PlayButton2Sound();
-        if (i == 0)
+        if (selectedTab == 0)
         {
             itemsToUnlock = GameManager.Instance.nailsDictionary[itemName];
             Debug.Log("nailtime");
@@ -188,7 +188,7 @@ public class HandDecorationPanel : BasePanel
                 GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
             }
         }
-        else if(i== 2)
+        else if(selectedTab== 2)
         {
             itemsToUnlock = GameManager.Instance.RingsDictionary[itemName];
 
@@ -214,7 +214,7 @@ public class HandDecorationPanel : BasePanel
             }
 
         }
-        else if (i == 3)
+        else if (selectedTab == 3)
         {
             screenTextures[0].mainTexture = Resources.Load<Texture>(parentName + "/" + itemName);
         }

@@ -15,7 +15,7 @@ public class IsolatedFingerPanel : BasePanel
     public GameObject[] SubScrollViews;
     public UITexture fingerTexture;
     public UITexture[] screenTextures;
-    private int i;
+    private int selectedTab;
     public GameObject gem;
     private GameObject gemCreated;
     public UITexture preview;
@@ -104,14 +104,14 @@ public class IsolatedFingerPanel : BasePanel
     {
         SoundManager.Instance.PlayButton2Sound();
         itemGridPanel.SetActive(true);
-        i = int.Parse(name);
+        selectedTab = int.Parse(name);
         // Tabs 0 and 1 are the two colour grids with a default colour and brush size; 2 is gems
         // with panning on; 3 is patterns.
-        if ((i == 0) || (i == 1))
+        if ((selectedTab == 0) || (selectedTab == 1))
         {
             mobilepaint.SetActive(false);
             panningObject.SetActive(false);
-            if (i == 0)
+            if (selectedTab == 0)
             {
                 GameManager.Instance.SetNailPolishColor(0);
                 SubScrollViews[0].SetActive(true);
@@ -120,7 +120,7 @@ public class IsolatedFingerPanel : BasePanel
                 SubScrollViews[3].SetActive(false);
                 GameManager.Instance.SetBrushSize(300);
             }
-            else if (i == 1)
+            else if (selectedTab == 1)
             {
                 GameManager.Instance.SetNailPolishColor(31);
                 SubScrollViews[0].SetActive(false);
@@ -130,7 +130,7 @@ public class IsolatedFingerPanel : BasePanel
                 GameManager.Instance.SetBrushSize(150);
             }
         }
-        else if(i==2)
+        else if(selectedTab==2)
         {
             mobilepaint.SetActive(false);
             panningObject.SetActive(true);
@@ -139,7 +139,7 @@ public class IsolatedFingerPanel : BasePanel
             SubScrollViews[2].SetActive(false);
             SubScrollViews[3].SetActive(false);
         }
-        else if(i==3)
+        else if(selectedTab==3)
         {
             mobilepaint.SetActive(false);
             panningObject.SetActive(false);
@@ -153,7 +153,7 @@ public class IsolatedFingerPanel : BasePanel
     public void OnItemClicked(GameObject itemName, string parentName)
     {
         SoundManager.Instance.PlayButton2Sound();
-        if (i == 0)
+        if (selectedTab == 0)
         {
             itemsToUnlock = GameManager.Instance.nailcolorDictionary[itemName.name];
             if (GameManager.Instance.nailcolorDictionary[itemName.name].isLocked == false)
@@ -175,7 +175,7 @@ public class IsolatedFingerPanel : BasePanel
                 GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
             }
         }
-        else if (i == 1)
+        else if (selectedTab == 1)
         {
             itemsToUnlock = GameManager.Instance.nailcolorTwoDictionary[itemName.name];
             if (GameManager.Instance.nailcolorTwoDictionary[itemName.name].isLocked == false)
@@ -195,7 +195,7 @@ public class IsolatedFingerPanel : BasePanel
                 GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
             }
         }
-        else if (i == 2)
+        else if (selectedTab == 2)
         {
                 mobilepaint.SetActive(true);
                 panningObject.SetActive(true);
@@ -211,7 +211,7 @@ public class IsolatedFingerPanel : BasePanel
 
                 }
         }
-        else if (i == 3)
+        else if (selectedTab == 3)
         {
            itemsToUnlock = GameManager.Instance.pattrenDictionary[itemName.name];
            if (GameManager.Instance.pattrenDictionary[itemName.name].isLocked == false)
