@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class ApplyLeftRotation : MonoBehaviour {
-	bool contractPressed;
+	bool rotatePressed;
 	bool afterPressed;
 	void Start () {
 	
@@ -11,13 +11,13 @@ public class ApplyLeftRotation : MonoBehaviour {
 	void Update () 
 	{
 		
-		if(contractPressed)
+		if(rotatePressed)
 		{
 			// Turns the gem 8 degrees per frame while held.
 			Singleton<GameManager>.Instance.currentlyClickedGem.transform.localEulerAngles += Vector3.forward * 8f;
 			// Resets to 0 once the angle reaches 360.
 			if(Singleton<GameManager>.Instance.currentlyClickedGem.transform.localEulerAngles.z >=360)
-				Singleton<GameManager>.Instance.currentlyClickedGem.transform.localEulerAngles =Vector3.forward*0f;
+				Singleton<GameManager>.Instance.currentlyClickedGem.transform.localEulerAngles =Vector3.zero;
 		}
 	}
 	
@@ -25,10 +25,10 @@ public class ApplyLeftRotation : MonoBehaviour {
 	{
 		if(press && !afterPressed){
 			Singleton<SoundManager>.Instance.PlayButton2Sound();
-			contractPressed = true;
+			rotatePressed = true;
 			
 		}
 		else
-			contractPressed = false;
+			rotatePressed = false;
 	}
 }

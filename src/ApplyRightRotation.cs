@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class ApplyRightRotation : MonoBehaviour {
-	bool contractPressed;
+	bool rotatePressed;
 	bool afterPressed;
 	void Start () {
 	
@@ -11,14 +11,14 @@ public class ApplyRightRotation : MonoBehaviour {
 	void Update () 
 	{
 		
-		if(contractPressed)
+		if(rotatePressed)
 		{
 			// Turns the gem 8 degrees per frame the other way while held.
 			Singleton<GameManager>.Instance.currentlyClickedGem.transform.localEulerAngles += Vector3.forward * -8f;
 			// Unity reports localEulerAngles in the range 0 to 360, so this check against -360
 			// does not fire.
 			if(Singleton<GameManager>.Instance.currentlyClickedGem.transform.localEulerAngles.z <=-360)
-				Singleton<GameManager>.Instance.currentlyClickedGem.transform.localEulerAngles =Vector3.forward*0f;
+				Singleton<GameManager>.Instance.currentlyClickedGem.transform.localEulerAngles =Vector3.zero;
 		}
 		
 	}
@@ -27,10 +27,10 @@ public class ApplyRightRotation : MonoBehaviour {
 	{
 		if(press && !afterPressed){
 			Singleton<SoundManager>.Instance.PlayButton2Sound();
-			contractPressed = true;
+			rotatePressed = true;
 			
 		}
 		else
-			contractPressed = false;
+			rotatePressed = false;
 	}
 }

@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class SoapBottle : MonoBehaviour {
 
-    bool ispressed1; 
+    bool wasPressed; 
 
     public GameObject foam;
 	// Use this for initialization
 	void Start () {
-        ispressed1 = false;
+        wasPressed = false;
 	}
 	
 	/// <summary>
@@ -25,10 +25,10 @@ public class SoapBottle : MonoBehaviour {
 
         // Only the first press tilts the bottle. Two seconds later the foam appears and the bottle
         // hides.
-        if (ispressed1 == false)
+        if (wasPressed == false)
         {
             transform.parent.gameObject.GetComponent<TweenRotation>().PlayForward();
-            ispressed1 = true;
+            wasPressed = true;
             Invoke("ActiveFoam", 2.0f);
         }
 	}
