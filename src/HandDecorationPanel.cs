@@ -61,14 +61,13 @@ public class HandDecorationPanel : BasePanel
         hand.mainTexture = Resources.Load<Texture>("PedicureHands/" + GameManager.Instance.handimagename);
         // Skin textures are named 1 to 4; the select button shows the next skin, wrapping 4 back
         // to 1, so a hand named "2" puts skin "3" on the button.
-        int imagename1 = int.Parse(GameManager.Instance.handimagename);
-        imagename1++;
-        if (imagename1 > 4)
+        int nextSkin = int.Parse(GameManager.Instance.handimagename);
+        nextSkin++;
+        if (nextSkin > 4)
         {
-            imagename1 = 1;
+            nextSkin = 1;
         }
-        string imagename2 = imagename1.ToString();
-        skinSelection.GetComponent<UITexture>().mainTexture = Resources.Load<Texture>("PedicureSelectHandSkins/" + imagename2);
+        skinSelection.GetComponent<UITexture>().mainTexture = Resources.Load<Texture>("PedicureSelectHandSkins/" + nextSkin);
     }
     
     /// <summary>
@@ -79,16 +78,15 @@ public class HandDecorationPanel : BasePanel
     public void characterSelection(GameObject button)
     {
          SoundManager.Instance.PlayButton2Sound();
-        int imagename1 = int.Parse(button.GetComponent<UITexture>().mainTexture.name);
-        imagename1++;
-        if (imagename1 > 4)
+        int nextSkin = int.Parse(button.GetComponent<UITexture>().mainTexture.name);
+        nextSkin++;
+        if (nextSkin > 4)
         {
-            imagename1 = 1;
+            nextSkin = 1;
         }
-        string imagename2 = imagename1.ToString();
         hand.mainTexture = Resources.Load<Texture>("PedicureHands/" + button.GetComponent<UITexture>().mainTexture.name);
        
-       button.GetComponent<UITexture>().mainTexture = Resources.Load<Texture>("PedicureSelectHandSkins/" + imagename2);
+       button.GetComponent<UITexture>().mainTexture = Resources.Load<Texture>("PedicureSelectHandSkins/" + nextSkin);
 
         GameManager.Instance.handimagename= hand.mainTexture.name;
         
@@ -167,11 +165,11 @@ public class HandDecorationPanel : BasePanel
                 // The shape texture clips both the paint panel and each of the five on-hand nails;
                 // its shadow and highlight textures must exist under the same name with "Shadow"
                 // and "HighLights" appended.
-                Texture2D texturetest = Resources.Load<Texture2D>("NailShapes/" + itemName);
-                paintNailPanel.clipTexture = texturetest;
+                Texture2D shapeTexture = Resources.Load<Texture2D>("NailShapes/" + itemName);
+                paintNailPanel.clipTexture = shapeTexture;
                 for(int j=0; j<5;j++)
                 {
-                    nailContainer[j].parent.GetComponent<UIPanel>().clipTexture = texturetest;
+                    nailContainer[j].parent.GetComponent<UIPanel>().clipTexture = shapeTexture;
                     shadowContainer[j].mainTexture = Resources.Load<Texture>("NailShapes/" + itemName + "Shadow");
                     highlightsContainer[j].mainTexture = Resources.Load<Texture>("NailShapes/" + itemName + "HighLights");
                 }

@@ -31,16 +31,15 @@ public class HandWashPanel : BasePanel
     public void characterSelection(GameObject button)
     {
         SoundManager.Instance.PlayButton2Sound();
-        int imagename1 = int.Parse(button.GetComponent<UITexture>().mainTexture.name);
-        imagename1++;
-        if (imagename1 > 4)
+        int nextSkin = int.Parse(button.GetComponent<UITexture>().mainTexture.name);
+        nextSkin++;
+        if (nextSkin > 4)
         {
-            imagename1 = 1;
+            nextSkin = 1;
         }
-        string imagename2 = imagename1.ToString();
         hand.mainTexture = Resources.Load<Texture>("PedicureHands/" + button.GetComponent<UITexture>().mainTexture.name);
 
-        button.GetComponent<UITexture>().mainTexture = Resources.Load<Texture>("PedicureSelectHandSkins/" + imagename2);
+        button.GetComponent<UITexture>().mainTexture = Resources.Load<Texture>("PedicureSelectHandSkins/" + nextSkin);
 
         GameManager.Instance.handimagename = hand.mainTexture.name;
     }
