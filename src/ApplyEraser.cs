@@ -73,9 +73,7 @@ public class ApplyEraser : MonoBehaviour
                 isEraserCompleted = false;
                 // The local position is reset before deactivation so the tool reappears at the
                 // same spot if it is shown again.
-                Vector3 PreviousPosition = transform.localPosition;
-                PreviousPosition = new Vector3(29f, 232f, 0f);
-                transform.localPosition = PreviousPosition;
+                transform.localPosition = new Vector3(29f, 232f, 0f);
                 gameObject.SetActive(false);
 
             }

@@ -72,11 +72,9 @@ public class HairRemoverLotion : MonoBehaviour
         // run in this call.
         gameObject.SetActive(false);
         isHairRemoverLotionCompleted = false;
-        Vector3 PreviousPosition = transform.localPosition;
         // Resets the local position, unlike ApplyScrub and ApplySpongue, which set only the
         // world-space x.
-        PreviousPosition = new Vector3(-29f, 210f, 0f);
-        transform.localPosition = PreviousPosition;
+        transform.localPosition = new Vector3(-29f, 210f, 0f);
       }
 
     }

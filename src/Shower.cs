@@ -110,11 +110,7 @@ public class Shower : MonoBehaviour {
 					
 					// Only the parent moves to (-30, 198), ready for the next time the shower is
 					// shown.
-					Vector3 parentPos = this.transform.localPosition;
-					
-					parentPos = new Vector3(-30f,198, 0f);
-					
-					this.transform.parent.localPosition = parentPos;
+					this.transform.parent.localPosition = new Vector3(-30f,198, 0f);
 					
 					showerParticles.emit = false;
 					
@@ -179,11 +175,7 @@ public class Shower : MonoBehaviour {
 					showerParticles.emit = false;
 					
 					
-					Vector3 parentPos = this.transform.localPosition;
-					
-					parentPos = new Vector3(-30f,198f, 0f);
-					
-					this.transform.parent.localPosition = parentPos;
+					this.transform.parent.localPosition = new Vector3(-30f,198f, 0f);
 					
 					this.transform.parent.gameObject.SetActive(false);
 					

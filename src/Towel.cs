@@ -90,11 +90,7 @@ public class Towel : MonoBehaviour {
 					
 					// The towel is put back at (-52, 142) so the second pass starts from the same
 					// place.
-					Vector3 towelPos = this.transform.localPosition;
-					
-					towelPos = new Vector3(-52f,142f, 0f);
-					
-					this.transform.localPosition = towelPos;
+					this.transform.localPosition = new Vector3(-52f,142f, 0f);
 					
 					
 					
@@ -139,11 +135,7 @@ public class Towel : MonoBehaviour {
 					
 					isTowelCompleted = false;
 					
-					Vector3 towelPos = this.transform.localPosition;
-					
-					towelPos = new Vector3(-52f,142f, 0f);
-					
-					this.transform.localPosition = towelPos;
+					this.transform.localPosition = new Vector3(-52f,142f, 0f);
 					
 					next3Buttons.gameObject.SetActive(true);
 					next3Buttons.GetComponent<TweenScale>().enabled = true;
